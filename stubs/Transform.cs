@@ -43,6 +43,8 @@ namespace UnityEngine
             }
         }
 
+        public Transform root => parent == null ? this : parent.root;
+
         internal void Link(Transform newParent)
         {
             parentTransform?.children.Remove(this);
