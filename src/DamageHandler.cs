@@ -52,9 +52,9 @@ public class DamageHandler : MonoBehaviour
     {
         healthManager.currentHealth -= damage;
 
-        // Health is clamped to zero only when it goes below zero, so the headshot reward counts
-        // only for an overkill shot, not for one that lands exactly on zero.
-        if(healthManager.currentHealth < 0)
+        // A killing shot clamps health to zero; a killing headshot, even one that lands exactly on
+        // zero, earns the headshot reward.
+        if(healthManager.currentHealth <= 0)
         {
             healthManager.currentHealth = 0;
             if (helpMeSprite)

@@ -33,11 +33,11 @@ public class EnemyAI : MonoBehaviour
         targetCivilian.GetComponent<DamageHandler>().ApplyDamage(value, gameObject);
     }
     /// <summary>
-    /// This returns the target's playerDead flag, so it is true when the target is dead.
+    /// True while the target has not died.
     /// </summary>
     public bool isTargetAlive()
     {
-        return targetCivilian.GetComponent<HealthManager>().playerDead;
+        return !targetCivilian.GetComponent<HealthManager>().playerDead;
     }
 
     /// <summary>

@@ -11,8 +11,7 @@ public class EnvInstaniation : MonoBehaviour
     /// </summary>
     private void OnEnable()
     {
-        // Euler angles are passed to LookRotation as if they were a direction vector.
-        GameObject newObject = Instantiate(enviornment, referencePoint.transform.position, Quaternion.LookRotation(referencePoint.transform.eulerAngles));
+        GameObject newObject = Instantiate(enviornment, referencePoint.transform.position, referencePoint.transform.rotation);
         newObject.transform.parent = transform;
     }
 }

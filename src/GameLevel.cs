@@ -76,10 +76,10 @@ public class GameLevel : MonoBehaviour
         else
         {
             Instantiate(bonusLevels[GameData.LoadBonusLevelPref() - 1]);
-            // The counter goes up after each bonus level. When it reaches bonusLevels.Length it
-            // wraps back to 1, so the last bonus prefab is never loaded again after that.
+            // The counter goes up after each bonus level. Once it has passed the last bonus prefab
+            // it wraps back to 1.
             GameData.SaveBonusLevelPref(GameData.LoadBonusLevelPref() + 1);
-            if(GameData.LoadBonusLevelPref() == bonusLevels.Length)
+            if(GameData.LoadBonusLevelPref() > bonusLevels.Length)
             {
                 GameData.SaveBonusLevelPref(1);
             }
