@@ -8,7 +8,7 @@ using UnityEngine;
 public class MoveTowardsCamera : MonoBehaviour
 {
     public static bool showAllEnemies;
-    public float speed = 10;
+    public float speed = 25;
     public float showTime = 2;
     private Transform target;
 
