@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using MLSpace;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
