@@ -29,7 +29,7 @@ namespace UnityEngine
             {
                 foreach (var clipEvent in clipEvents)
                 {
-                    Engine.jobs.Add(new Engine.Job { owner = this, routine = Send(clipEvent.method, clipEvent.value), due = Time.time + clipEvent.time, frame = -1 });
+                    Engine.Schedule(this, Send(clipEvent.method, clipEvent.value), clipEvent.time);
                 }
             }
         }

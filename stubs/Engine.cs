@@ -13,7 +13,7 @@ namespace UnityEngine
     {
         public const float FrameTime = 1 / 30f;
 
-        internal class Job
+        class Job
         {
             public Object owner;
             public IEnumerator routine;
@@ -22,7 +22,7 @@ namespace UnityEngine
         }
 
         internal static List<GameObject> objects = new List<GameObject>();
-        internal static List<Job> jobs = new List<Job>();
+        static List<Job> jobs = new List<Job>();
         internal static HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
         internal static string activeScene, pendingScene;
         internal static bool building;
@@ -114,10 +114,13 @@ namespace UnityEngine
         {
             if (routine.MoveNext())
             {
-                float wait = routine.Current is WaitForSeconds w ? w.seconds : 0;
-                jobs.Add(new Job { owner = owner, routine = routine, due = Time.time + wait, frame = frame });
+                Schedule(owner, routine, routine.Current is WaitForSeconds w ? w.seconds : 0, frame);
             }
         }
+
+        // The routine goes on once the delay has passed in scaled time, in a frame after afterFrame.
+        internal static void Schedule(Object owner, IEnumerator routine, float delay, int afterFrame = -1) =>
+            jobs.Add(new Job { owner = owner, routine = routine, due = Time.time + delay, frame = afterFrame });
 
         // Calls a message by name, public or private, as Unity does: a value is dropped for a method
         // that takes none, and an exception is logged.

@@ -28,7 +28,7 @@ namespace UnityEngine
 
         public void Invoke(string methodName, float time)
         {
-            Engine.jobs.Add(new Engine.Job { owner = this, routine = Call(), due = Time.time + time, frame = -1 });
+            Engine.Schedule(this, Call(), time);
 
             IEnumerator Call()
             {
