@@ -77,9 +77,7 @@ public class DamageHandler : MonoBehaviour
             {
                 healthCanvas.SetActive(true);
             }
-            // The bar assumes a 100-point scale; with 40 health left the fill is 0.4 whatever
-            // maxHealth is.
-            healthProgressBar.fillAmount = healthManager.currentHealth / 100;
+            healthProgressBar.fillAmount = healthManager.currentHealth / healthManager.maxHealth;
         }
 
         

@@ -75,7 +75,7 @@ public class HealthManager : MonoBehaviour
     {
         if (healthProgress)
         {
-            healthProgress.fillAmount = currentHealth / 100;
+            healthProgress.fillAmount = currentHealth / maxHealth;
         }
 
         // playerDead makes sure the death effects run only once, however many more hits come in.
@@ -85,11 +85,14 @@ public class HealthManager : MonoBehaviour
             if(behaviour == BehaviourAction.civilian)
             {
                 
-                // Only the first civilian death ends the game; the camera and penalty logic are
-                // skipped for later deaths.
+                // Only the first civilian death ends the game, and none does once the level is won;
+                // the camera and penalty logic are skipped for deaths after the game is over.
                 if (!GameState.Instance.isGameOver)
                 {
-                    GameState.Instance.GameOver();
+                    if (!GameState.Instance.isLevelSuccess)
+                    {
+                        GameState.Instance.GameOver();
+                    }
                     if (!GetComponent<DamageHandler>().civilianKilledbyPlayer)
                     {
                         Debug.Log("Civilian not killed by player");

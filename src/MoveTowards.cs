@@ -127,7 +127,7 @@ public class MoveTowards : MonoBehaviour
                     target = targertArray[pointCount];
                 }
             }
-            else if(!caughtCivilian)
+            else if(!caughtCivilian && enemyAI.targetCivilian)
             {
                 caughtCivilian = true;
                 StartCoroutine(CanMove(0, false));
@@ -146,7 +146,7 @@ public class MoveTowards : MonoBehaviour
             transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * damping);
 
             //for stop rotating on y axis
-            Vector3 lookAt = new Vector3(transform.position.x, transform.position.y, transform.position.z);
+            Vector3 lookAt = new Vector3(transform.position.x + transform.forward.x, transform.position.y, transform.position.z + transform.forward.z);
             transform.LookAt(lookAt);
         }
     }

@@ -209,7 +209,7 @@ public class GameTests
     }
 
     [Fact]
-    public void CivilianKilledByThePlayerCostsOneHundredCoinsOnlyWhenTheyCoverIt()
+    public void CivilianKilledByThePlayerCostsOneHundredCoinsOnlyWhenTheyCoverItEvenAfterSuccessWithoutAGameOver()
     {
         GameData.SaveCoin(150);
         Play(1);
@@ -222,6 +222,13 @@ public class GameTests
         Shoot("Civilian1", "Body", 100);
         Assert.Equal(50, GameData.LoadCoin());
         Assert.Equal(new Vector3(0, 5, -15), Find("FinishCamera").transform.position);
+        GameState state = Play(1);
+        Shoot("FemaleZombie1", "Body", 100);
+        Engine.Run(2.1f);
+        Shoot("Civilian1", "Body", 100);
+        Engine.Run(0.1f);
+        Assert.Equal(70, GameData.LoadCoin());
+        Assert.False(state.gameOverDialogue.activeSelf);
     }
 
     [Fact]
