@@ -19,10 +19,10 @@ public class HorizontalMovement : MonoBehaviour
     {
         currentPosValue = transform.position.x;
 
-        int t = LevelSelection.LevelSelect;
+        int levelNo = LevelSelection.LevelSelect;
         
         // On levels 4, 12, 15 and 18 the arrow buttons are hidden.
-        if(t == 4 || t == 12 || t == 15 || t == 18)
+        if(levelNo == 4 || levelNo == 12 || levelNo == 15 || levelNo == 18)
         {
             for(int i = 0; i < arrows.Length; i++)
             {
