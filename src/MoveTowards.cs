@@ -39,8 +39,7 @@ public class MoveTowards : MonoBehaviour
         pointCount = 0;
         if (MovingPath)
         {
-            int ChildCount = MovingPath.transform.childCount;
-            targertArray = new Transform[ChildCount];
+            targertArray = new Transform[MovingPath.transform.childCount];
             for (int i = 0; i < targertArray.Length; i++)
             {
                 targertArray[i] = MovingPath.transform.GetChild(i);
