@@ -5,8 +5,8 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 /// <summary>
-/// The start: does Unity's part. It loads MainMenu, runs the frames and passes on the player's
-/// commands from standard input, one a line, with a frame after each.
+/// Does Unity's part: it loads MainMenu, runs the frames and passes on the player's commands from
+/// standard input, one a line, with a frame after each.
 /// </summary>
 public static class Program
 {

@@ -8,8 +8,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Loads the example's scenes and runs frames as the program does: one test a job, then the rules
-/// that the jobs rest on.
+/// Loads the example's scenes and runs frames as the program does.
 /// </summary>
 public class GameTests
 {
